@@ -1,4 +1,4 @@
-// Stand-in for the Lorlevo Preview Field, the host that loads preview extensions: only what they call.
+// Stand-in for the Lorlevo Preview Field, the host that loads this extension.
 using System;
 using System.Diagnostics;
 using Microsoft.SharePoint;
@@ -16,11 +16,9 @@ namespace LorlevoPreviewField
 
         protected bool ExecuteCommand(string sExe, string sArg)
         {
-            using (Process proc = Process.Start(new ProcessStartInfo(sExe, sArg) { UseShellExecute = false }))
-            {
-                proc.WaitForExit();
-                return proc.ExitCode == 0;
-            }
+            Process proc = Process.Start(sExe, sArg);
+            proc.WaitForExit();
+            return proc.ExitCode == 0;
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for SharePoint's list item and file: an item is a file on this machine, named by its path.
+// Stand-in for SharePoint: a list item is a file on this machine.
 using System.IO;
 
 namespace Microsoft.SharePoint
@@ -11,18 +11,13 @@ namespace Microsoft.SharePoint
         public SPListItem(string sPath)
         {
             Name = Path.GetFileName(sPath);
-            File = new SPFile(sPath);
+            File = new SPFile { sPath = sPath };
         }
     }
 
     public class SPFile
     {
-        private string sPath;
-
-        public SPFile(string sPath)
-        {
-            this.sPath = sPath;
-        }
+        internal string sPath;
 
         public byte[] OpenBinary()
         {
