@@ -1,4 +1,4 @@
-// The start: does the host's part for one file named on the command line.
+// The start: plays the host for a file.
 using System;
 using System.IO;
 using DravaVia;

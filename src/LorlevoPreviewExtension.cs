@@ -33,10 +33,12 @@ namespace DravaVia
                 try
                 {
 	                byte[] bytes = itm.File.OpenBinary();
-	                FileStream fwobj = File.Create(tempfile);
-	                fwobj.Write(bytes, 0, bytes.Length);
-	                fwobj.Flush();
-	                fwobj.Close();
+	                using (FileStream fwobj = File.Create(tempfile))
+	                {
+	                    fwobj.Write(bytes, 0, bytes.Length);
+	                    fwobj.Flush();
+	                    fwobj.Close();
+	                }
                 }
                 catch (Exception e)
                 {
