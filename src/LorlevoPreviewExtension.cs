@@ -48,20 +48,20 @@ namespace DravaVia
                 }
                 bRetryNextRun = false;
 
-                string BaseFileName = System.IO.Path.GetFileNameWithoutExtension(itm.Name);
+                string BaseFileName = Path.GetFileNameWithoutExtension(itm.Name);
 
                 string sArg = "in=\"" + tempfile + "\" out=\"" + DestFile + "\"";
                 exists = ExecuteCommand(sExe, sArg);
                 if (!exists)
                 {
-                    exists = System.IO.File.Exists(DestFile);
+                    exists = File.Exists(DestFile);
                     if (!exists)
                     {
                         globfunc.WriteToLog(iLogLevel, "ERROR: CreateThumbnailFromVisio->GeneratePageThumbs failed ", true);
                         return "";
                     }
                 }
-                string[] newf = System.IO.Directory.GetFiles(tempDirectory, BaseFileName + "*.jpg");
+                string[] newf = Directory.GetFiles(tempDirectory, BaseFileName + "*.jpg");
                 if (newf.Length == 0)
                 {
                     globfunc.WriteToLog(iLogLevel, "ERROR: CreateThumbnailFromVisio failed", true);

@@ -21,7 +21,7 @@ namespace Microsoft.SharePoint
 
         public byte[] OpenBinary()
         {
-            return System.IO.File.ReadAllBytes(sPath);
+            return File.ReadAllBytes(sPath);
         }
     }
 }
